@@ -1,0 +1,7 @@
+public enum MovStats
+{
+	Walk,
+	Roar,
+	RoarRecover,
+	Run
+}

@@ -1,0 +1,6 @@
+public enum MoveState
+{
+	Walk,
+	Wait,
+	Charge
+}

@@ -1,0 +1,7 @@
+public enum TutorialState
+{
+	HudInfo,
+	MoveInfo,
+	JumpInfo,
+	AdventureInfo
+}

@@ -1,0 +1,8 @@
+public enum WinState
+{
+	Idle,
+	Start,
+	TurniN,
+	Play,
+	Hold
+}
