@@ -35,9 +35,8 @@ public class SoccerBallScript : MonoBehaviour
 	
 	private void OnCollisionEnter(Collision collis)
 	{
-		// The comparison is case-sensitive, so objects tagged "Ground" also count as walls and
-		// flip the direction.
-		if (collis.gameObject.tag != "GROUND")
+		// Any contact but the ground counts as a wall and flips the direction.
+		if (collis.gameObject.tag != "Ground")
 		{
 			BounceX *= -1;
 			audio.PlayOneShot(BounceSFX);

@@ -11,9 +11,8 @@ public class XMLNodeList : ArrayList
 	{ 
 		XMLNode current = null;
 		current = (XMLNode)this[Count-1];
-		// Remove deletes the first matching reference, which is a different entry if the same node
-		// appears earlier in the list.
-		Remove(current);
+		// Takes off the last entry itself, even if the same node appears earlier in the list.
+		RemoveAt(Count-1);
 		return current;
 	}
 	public int Push( XMLNode item ) 
