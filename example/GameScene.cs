@@ -109,6 +109,7 @@ public static class GameScene
 		hud.StunParticles = Obj("Stun", new Vector3(0, 1.5f, 0), hudObj, "Untagged", false).Drawn();
 		hud.StunParticles.Add<StunScripts>();
 		hud.StunParticles.Add<TexAnimation>(t => { t.MaxRows = 2; t.MaxColumns = 4; });
+		hud.StunParticles.renderer.sharedMaterial.mainTextureScale = new Vector2(0.25f, 0.5f);
 		hud.RetryPopUp = Obj("RetryPopUp", OnScreen(cam, 480, 320), hudObj, "Untagged", false);
 		Button<RetryBtn>("RetryBtn", OnScreen(cam, 400, 300), hud.RetryPopUp, b => b.hud = hud, 0.3f, 0.15f);
 		Button<ExitBtnScript>("RetryExitBtn", OnScreen(cam, 560, 300), hud.RetryPopUp, b => b.Hud = hud, 0.3f, 0.15f);
@@ -161,6 +162,7 @@ public static class GameScene
 		blast.Add<Rigidbody>(r => r.isKinematic = true);
 		blast.Add<ObjectMoveScript>();
 		blast.Add<TextureAnimation>(t => t.SpriteCols = 4);
+		blast.renderer.sharedMaterial.mainTextureScale = new Vector2(0.25f, 1);
 		GameObject fire = Obj("Fire", new Vector3(0, 2, 40), dinos.trex);
 		dinos.trex.Add<TrexMovement>(t =>
 		{

@@ -47,6 +47,14 @@ public class Game
 
 	public bool Active(string name) { return this[name].activeInHierarchy; }
 
+	/// <summary>The game scene with nothing sent down the track but what a test sends.</summary>
+	public static Game Quiet()
+	{
+		Game game = new Game("click PlayBtn", "wait 0.1");
+		MenuVariables.AutoGenerate = false;
+		return game;
+	}
+
 	/// <summary>Endless or story mode, by its menu button, with the scene loaded and started.</summary>
 	public static Game Playing(string button = "EndlessBtn")
 	{
