@@ -37,7 +37,7 @@ public class PlayTests
 		Assert.InRange(at.z, 38, 40);
 		game.Run("wait 0.5");
 		Assert.Equal(3, at.z - dino.transform.position.z, 1);
-		game.Run("wait 2");
+		while (MenuVariables.ToysDodged == 0) game.Run("wait 0.02");
 		string[] toys = { "Ball(Clone)", "Log(Clone)", "Truck(Clone)", "Basketball(Clone)", "Soccerball(Clone)" };
 		GameObject toy = Engine.Scene().Single(g => toys.Contains(g.name));
 		Assert.InRange(toy.transform.position.x, -3, 3);

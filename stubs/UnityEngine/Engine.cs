@@ -21,7 +21,7 @@ namespace UnityEngine
 		static bool building;
 
 		/// <summary>Where the engine prints its [audio], [level] and [url] lines.</summary>
-		public static TextWriter Out = Console.Out;
+		internal static TextWriter Out = Console.Out;
 
 		/// <summary>A new run: no objects, levels, saved keys or input; time back at zero.</summary>
 		public static void Reset(TextWriter output)

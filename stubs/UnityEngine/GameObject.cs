@@ -22,11 +22,8 @@ namespace UnityEngine
 			Engine.Register(this);
 		}
 
-		public GameObject() : this("New Game Object") { }
-
 		public Transform transform { get { return mTransform; } }
 		public GameObject gameObject { get { return this; } }
-		public bool activeSelf { get { return self; } }
 		public bool activeInHierarchy
 		{
 			get { return self && !destroyed && !prefab && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
@@ -51,7 +48,7 @@ namespace UnityEngine
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
+		internal Collider collider { get { return GetComponent<Collider>(); } }
 		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
 		public T GetComponent<T>() where T : Component { return GetComponent(typeof(T)) as T; }
@@ -98,7 +95,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Adds what RequireComponent names first; an object keeps the one renderer it has.</summary>
-		public Component AddComponent(Type type)
+		internal Component AddComponent(Type type)
 		{
 			foreach (RequireComponent r in type.GetCustomAttributes<RequireComponent>(true))
 				if (GetComponent(r.type) == null) AddComponent(r.type);

@@ -87,13 +87,12 @@ namespace UnityEngine
 		public void Stop() { }
 	}
 
-	/// <summary>Keeps time while playing and stops by itself after duration unless it loops.</summary>
+	/// <summary>Keeps time while playing and stops by itself after its duration.</summary>
 	public class ParticleSystem : Component
 	{
 		public float duration = 1;
-		public bool loop;
 		public bool playOnAwake = true;
-		public float time;
+		float time;
 		bool playing;
 
 		public bool isPlaying { get { return playing; } }
@@ -118,11 +117,7 @@ namespace UnityEngine
 		{
 			if (!playing) return;
 			time += dt;
-			if (time >= duration)
-			{
-				if (loop) time -= duration;
-				else playing = false;
-			}
+			if (time >= duration) playing = false;
 		}
 	}
 

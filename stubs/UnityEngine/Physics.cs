@@ -8,7 +8,6 @@ namespace UnityEngine
 {
 	public class Collider : Component
 	{
-		public bool enabled = true;
 		internal virtual Vector3 Min { get { return transform.position; } }
 		internal virtual Vector3 Max { get { return transform.position; } }
 	}
@@ -33,13 +32,12 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public Vector3 angularVelocity;
-		public float mass = 1;
-		public bool useGravity = true;
+		internal Vector3 angularVelocity;
 		public bool isKinematic;
 
-		public void AddForce(float x, float y, float z) { velocity += new Vector3(x, y, z) * (Time.deltaTime / mass); }
-		public void AddTorque(float x, float y, float z) { angularVelocity += new Vector3(x, y, z) * (Time.deltaTime / mass); }
+		/// <summary>Force times dt over a mass of 1.</summary>
+		public void AddForce(float x, float y, float z) { velocity += new Vector3(x, y, z) * Time.deltaTime; }
+		public void AddTorque(float x, float y, float z) { angularVelocity += new Vector3(x, y, z) * Time.deltaTime; }
 	}
 
 	public class Collision
@@ -56,20 +54,18 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
-		public float distance;
 	}
 
 	public static class Physics
 	{
-		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+		internal static Vector3 gravity = new Vector3(0, -9.81f, 0);
 		const float Touch = 0.01f;
 		static HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
 
 		static Collider[] Colliders()
 		{
 			return Engine.Scene().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>())
-				.Where(c => c.enabled).ToArray();
+				.ToArray();
 		}
 
 		/// <summary>The nearest collider the ray meets.</summary>
@@ -95,7 +91,7 @@ namespace UnityEngine
 				if (near <= far && near < best)
 				{
 					best = near;
-					hitInfo = new RaycastHit { collider = c, distance = near, point = ray.origin + ray.direction * near };
+					hitInfo = new RaycastHit { collider = c };
 				}
 			}
 			return hitInfo.collider != null;
@@ -109,12 +105,12 @@ namespace UnityEngine
 			foreach (Rigidbody body in Engine.Scene().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody>()).ToArray())
 			{
 				if (body.isKinematic) continue;
-				if (body.useGravity) body.velocity += gravity * dt;
+				body.velocity += gravity * dt;
 				body.transform.position += body.velocity * dt;
 				if (body.angularVelocity.magnitude > 0)
 					body.transform.rotation = Quaternion.AngleAxis(body.angularVelocity.magnitude * dt * 57.29578f, body.angularVelocity) * body.transform.rotation;
 				Collider own = body.collider;
-				if (own == null || !own.enabled) continue;
+				if (own == null) continue;
 				foreach (Collider c in fixedOnes) PushOut(body, own, c);
 			}
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();

@@ -119,7 +119,7 @@ namespace UnityEngine
 	/// <summary>Perspective; looks along its own z.</summary>
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60;
+		const float fieldOfView = 60;
 
 		public static Camera main
 		{

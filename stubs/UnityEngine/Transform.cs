@@ -59,13 +59,13 @@ namespace UnityEngine
 			}
 		}
 
-		public Vector3 TransformPoint(Vector3 p)
+		internal Vector3 TransformPoint(Vector3 p)
 		{
 			Vector3 v = localPosition + localRotation * Vector3.Scale(localScale, p);
 			return mParent == null ? v : mParent.TransformPoint(v);
 		}
 
-		public Vector3 InverseTransformPoint(Vector3 p)
+		internal Vector3 InverseTransformPoint(Vector3 p)
 		{
 			Vector3 q = mParent == null ? p : mParent.InverseTransformPoint(p);
 			Vector3 v = Quaternion.Inverse(localRotation) * (q - localPosition);
