@@ -134,6 +134,7 @@ public class Host
 		const BindingFlags flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
 		FieldInfo f = c.GetType().GetField(member, flags);
 		PropertyInfo p = c.GetType().GetProperty(member, flags);
+		if (f == null && p == null) { output.WriteLine("no member " + member + " on " + component); return; }
 		Type type = f != null ? f.FieldType : p.PropertyType;
 		object value = Parse(type, text);
 		if (f != null) f.SetValue(c, value);

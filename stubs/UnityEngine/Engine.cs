@@ -101,7 +101,7 @@ namespace UnityEngine
 			Input.BeginFrame();
 			Wake();
 			foreach (MonoBehaviour b in Behaviours())
-				if (!b.started && !b.destroyed)
+				if (!b.started && !b.destroyed && b.gameObject.activeInHierarchy)
 				{
 					b.started = true;
 					Call(b, "Start");
