@@ -33,7 +33,7 @@ public static class GameScene
 			m.Particles = particles.Add<ParticleSystem>(p => { p.playOnAwake = false; p.duration = 0.5f; });
 		});
 
-		game.DinoSpawner = Dinos(game);
+		game.DinoSpawner = Dinos();
 		GameObject toys = Obj("ObjectCreator", new Vector3(0, 0, 30));
 		game.ObjCreator = toys.Add<ObjectCreator>(o =>
 		{
@@ -129,7 +129,7 @@ public static class GameScene
 	}
 
 	/// <summary>"DinoCreator" far down the track with the eight dinos (off), tagged Dino.</summary>
-	static DinoCreator Dinos(GameManager game)
+	static DinoCreator Dinos()
 	{
 		GameObject creator = Obj("DinoCreator", new Vector3(0, 0, 40));
 		DinoCreator dinos = creator.Add<DinoCreator>();

@@ -87,7 +87,7 @@ public class Host
 	static float Num(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
 	/// <summary>An object by name, active or not; an active one first.</summary>
-	static GameObject Named(string name)
+	public static GameObject Named(string name)
 	{
 		return Engine.Scene().Where(g => g.name == name).OrderBy(g => g.activeInHierarchy ? 0 : 1).FirstOrDefault();
 	}

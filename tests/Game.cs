@@ -40,7 +40,7 @@ public class Game
 	/// <summary>A scene object by name, active ones first.</summary>
 	public GameObject this[string name]
 	{
-		get { return Engine.Scene().Where(g => g.name == name).OrderBy(g => g.activeInHierarchy ? 0 : 1).First(); }
+		get { return Host.Named(name); }
 	}
 
 	public T Get<T>(string name) where T : Component { return this[name].GetComponent<T>(); }
