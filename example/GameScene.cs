@@ -62,6 +62,9 @@ public static class GameScene
 			Obj("LeftTrees", new Vector3(-6, 0, 40)).Add<TreeSpawner>(t => t.TreeObject = tree),
 			Obj("RightTrees", new Vector3(6, 0, 40)).Add<TreeSpawner>(t => { t.TreeObject = tree; t.Padding = 10; })
 		};
+		// Static bounds just outside the tree lines keep the player and rolling toys on the ground.
+		Obj("LeftSide", new Vector3(-7.5f, 5, 20), null, "Foily").Box(1, 10, 240);
+		Obj("RightSide", new Vector3(7.5f, 5, 20), null, "Foily").Box(1, 10, 240);
 
 		Light light1 = Obj("Light1", new Vector3(0, 10, 0)).Add<Light>();
 		Light light2 = Obj("Light2", new Vector3(0, 10, 40)).Add<Light>();

@@ -54,7 +54,7 @@ public static class MenuScene
 			b.RewardScreen = rewards;
 			b.AudManager = audio;
 		});
-		Button<MoreGamesButton>("MoreGamesBtn", new Vector3(0, -2, 0), main, b => b.CurrentScene = main);
+		Button<MoreGamesButton>("MoreGamesBtn", new Vector3(0, -2, 0), main);
 		Obj("RewardsCheck", Vector3.zero).Add<Unity4IsABitch>(r => r.RewardsBtn = rewardsBtn.gameObject);
 
 		stats.Add<StatsManager>(s =>

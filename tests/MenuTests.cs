@@ -75,6 +75,7 @@ public class MenuTests
 		Assert.DoesNotContain("[url]", game.Run("click MoreGamesBtn"));
 		game = new Game();
 		Assert.Contains("[url] http://games.example/mobilegames.html", game.Run("click MoreGamesBtn"));
+		Assert.True(game.Active("MainScreen"));
 	}
 
 	[Fact]

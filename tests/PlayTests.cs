@@ -131,6 +131,18 @@ public class PlayTests
 	}
 
 	[Fact]
+	public void TheSidesKeepAPlayerHoldingAnArrowOnTheGround()
+	{
+		Game game = Game.Quiet();
+		game.Run("key LeftArrow", "wait 10", "keyup LeftArrow");
+		Assert.Equal(0.5f, game["Player"].transform.position.y, 2);
+		Assert.InRange(X(game, "Player"), -7, -6);
+		game.Run("key RightArrow", "wait 12", "keyup RightArrow");
+		Assert.Equal(0.5f, game["Player"].transform.position.y, 2);
+		Assert.InRange(X(game, "Player"), 6, 7);
+	}
+
+	[Fact]
 	public void HitsCostEnergyOnceInThirtyFramesAndTheTenthKills()
 	{
 		Game game = Game.Quiet();
