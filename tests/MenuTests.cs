@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -37,6 +38,25 @@ public class MenuTests
 		game.Run("click StatsBackBtn");
 		Assert.True(game.Active("MainScreen"));
 		Assert.False(game.Active("StatsScreen"));
+	}
+
+	[Fact]
+	public void StatsSavedAtExitShowAfterANewStartWithAPrefsFile()
+	{
+		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+		try
+		{
+			Game.Quiet().Run("wait 20", "click PauseBtn", "click PauseExitBtn", "wait 0.1");
+			PlayerPrefs.Save();
+			Game game = new Game("click StatsBtn", "wait 0.1");
+			Assert.Equal("10m", game.Get<TextMesh>("TotalDistanceTxt").text);
+			Assert.Equal("10m", game.Get<TextMesh>("MaxDistanceTxt").text);
+		}
+		finally
+		{
+			File.Delete(PlayerPrefs.FilePath);
+			PlayerPrefs.FilePath = null;
+		}
 	}
 
 	[Fact]

@@ -23,7 +23,7 @@ namespace UnityEngine
 		/// <summary>Where the engine prints its [audio], [level] and [url] lines.</summary>
 		internal static TextWriter Out = Console.Out;
 
-		/// <summary>A new run: no objects, levels, saved keys or input; time back at zero.</summary>
+		/// <summary>A new run: no objects, levels or input, only the keys in PlayerPrefs' file; time back at zero.</summary>
 		public static void Reset(TextWriter output)
 		{
 			Out = output;
@@ -32,7 +32,7 @@ namespace UnityEngine
 			doomed.Clear();
 			kept.Clear();
 			pendingLevel = null;
-			PlayerPrefs.ints.Clear();
+			PlayerPrefs.Load();
 			Input.keys.Clear();
 			Input.lastKeys.Clear();
 			Input.keysUp.Clear();

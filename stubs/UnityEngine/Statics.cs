@@ -1,6 +1,9 @@
 // Stand-in for the Unity engine: Time, Input, Screen, Application, PlayerPrefs, Resources and Debug.
 // The host sets input and screen through Engine; nothing here is drawn or read from a device.
+// PlayerPrefs are kept in a plain file when the program gives one.
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -69,7 +72,27 @@ namespace UnityEngine
 			return ints.TryGetValue(key, out v) ? v : defaultValue;
 		}
 		public static void SetInt(string key, int value) { ints[key] = value; }
-		public static void Save() { }
+
+		/// <summary>The file the keys are kept in, given by the program; null keeps them in memory only.</summary>
+		public static string FilePath { get; set; }
+
+		/// <summary>Writes the keys to the file, one "key value" a line.</summary>
+		public static void Save()
+		{
+			if (FilePath != null) File.WriteAllLines(FilePath, ints.Select(p => p.Key + " " + p.Value));
+		}
+
+		/// <summary>Engine.Reset: the keys in the file, or none.</summary>
+		internal static void Load()
+		{
+			ints.Clear();
+			if (FilePath == null || !File.Exists(FilePath)) return;
+			foreach (string line in File.ReadAllLines(FilePath))
+			{
+				int space = line.LastIndexOf(' ');
+				ints[line.Substring(0, space)] = int.Parse(line.Substring(space + 1));
+			}
+		}
 	}
 
 	public static class Resources
