@@ -80,7 +80,7 @@ public static class MenuScene
 		tutor.UpDownArrow = Obj("UpDownArrow", new Vector3(2, -1, -2.5f), tutorial).Turned(-90, 0, 0);
 		tutor.UpDownArrow.Add<TutorialArrowScript>(t => t.Speed = -1);
 		tutor.LeftRightArrow = Obj("LeftRightArrow", new Vector3(-2, -1, -2.5f), tutorial);
-		tutor.LeftRightArrow.Add<TutorialArrowScript>(t => { t.MoveLeftRight = true; t.Speed = -1; });
+		tutor.LeftRightArrow.Add<TutorialArrowScript>(t => { t.MoveLeftRight = true; t.Speed = 1; });
 		tutor.AdventureScreen = Obj("AdventurePage", new Vector3(0, 0, -2.5f), tutorial);
 		tutor.AudioMan = audio;
 		tutor.PointerArrow = Obj("Pointer", new Vector3(-3, 3, -2.5f)).Add<PointerScript>();

@@ -63,9 +63,8 @@ public class GameManager : MonoBehaviour {
 		temp = new Step();
 		
 		temp.StepType = type;
-		// Uses the culture-dependent parse, so a decimal delay such as "1.5" can fail under some
-		// locales.
-		temp.Delay = float.Parse(delay);
+		// The steps write a decimal delay such as "1.5" with a point, whatever the device's locale.
+		temp.Delay = float.Parse(delay, System.Globalization.CultureInfo.InvariantCulture);
 		temp.Params = param;
 		
 		this.Steps.Add(temp);

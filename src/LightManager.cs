@@ -26,8 +26,9 @@ public class LightManager : MonoBehaviour {
 			Light1.intensity = LightBrightness;
 			
 			// Brightness bounces between 0 and 0.5, and it can overshoot either edge by one step
-			// before the direction flips.
-			if(LightBrightness<0 || LightBrightness>LightMax)
+			// before the direction flips; it flips only while still heading out, so a longer frame's
+			// overshoot does not flip it back.
+			if((LightBrightness<0 && LightSpeed<0) || (LightBrightness>LightMax && LightSpeed>0))
 			{
 				LightSpeed*= -1;
 			}

@@ -32,7 +32,7 @@ public class MeshMaker: MonoBehaviour
 	private Material mMaterial;
 
     // Default size of the mesh
-    private static Vector3[] DEFAULT_MESH_VERTICES = {
+    private Vector3[] DEFAULT_MESH_VERTICES = {
                                                         new Vector3(1, 0, 1),
                                         	            new Vector3(-1, 0, 1),
                                         	            new Vector3(1, 0, -1),
@@ -108,9 +108,9 @@ public class MeshMaker: MonoBehaviour
 				
 	            Resources.UnloadUnusedAssets();
 	        }
-			else if(renderer.sharedMaterial != null && GetComponent<MeshFilter>().sharedMesh != null)
+			else if(renderer.sharedMaterial != null && renderer.sharedMaterial.mainTexture != null && GetComponent<MeshFilter>().sharedMesh != null)
 	        {
-	            // First pass needs both a material and a mesh.
+	            // First pass needs a material with a texture and a mesh.
 	            AttachTexture();
 	        }
 		}
@@ -125,15 +125,17 @@ public class MeshMaker: MonoBehaviour
 	void AttachTexture()
 	{
 		mMaterial = renderer.sharedMaterial;
-        // Replaces the static base shared by every MeshMaker with this mesh's current vertices.
+        // Takes this mesh's current vertices as this MeshMaker's own base.
         DEFAULT_MESH_VERTICES = GetComponent<MeshFilter>().sharedMesh.vertices;
 		
         mNewUVS = GetComponent<MeshFilter>().sharedMesh.uv;
         mNewVertices = GetComponent<MeshFilter>().sharedMesh.vertices;
 		
-        // Uses the same top-down Y as Update: a V of 1 at index 2 means pixel row 0.
-        SourceTexturePosition = new Vector2(mNewUVS[0].x, 1 - mNewUVS[2].y);
-        SourceTextureSize = new Vector2(mNewUVS[1].x - SourceTexturePosition.x,
+        // Uses the same top-down Y as Update: a V of 1 at index 2 means pixel row 0. A flipped
+        // quad has its left UV at index 1 and its right one at index 0.
+        int left = FlipHorizontal ? 1 : 0;
+        SourceTexturePosition = new Vector2(mNewUVS[left].x, 1 - mNewUVS[2].y);
+        SourceTextureSize = new Vector2(mNewUVS[1 - left].x - SourceTexturePosition.x,
                                         1 - mNewUVS[0].y - SourceTexturePosition.y);
 		
         //Before Factor
@@ -168,7 +170,8 @@ public class MeshMaker: MonoBehaviour
             parentMeshRenderer = parent.AddComponent<MeshRenderer>();
         }
 		
-        // Includes the parent's own filter, which is skipped below.
+        // Includes the parent's own filter, which is skipped below; the unused slots are cut off
+        // before combining.
         MeshFilter[] meshFilters = parent.GetComponentsInChildren<MeshFilter>();
         CombineInstance[] combine = new CombineInstance[meshFilters.Length];
 		
@@ -190,17 +193,18 @@ public class MeshMaker: MonoBehaviour
             continue;
 			
             combine[j].mesh = meshFilters[i].sharedMesh;
-            // Parent moved to the origin while the matrix is read, which removes only its position
-            // from the child matrix; rotation and scale stay in.
+            // Parent moved to the origin while the matrix is read, and its inverse matrix takes out
+            // its rotation and scale, so the merged mesh lies in the parent's own space.
             Vector3 parentTransformStack = parent.transform.position;
             parent.transform.position = Vector3.zero;
-            combine[j].transform = meshFilters[i].transform.localToWorldMatrix;
+            combine[j].transform = parent.transform.worldToLocalMatrix * meshFilters[i].transform.localToWorldMatrix;
             // Hidden so the merged copy is not drawn twice; a later run skips these, as disabled
             // renderers are ignored.
             meshFilters[i].renderer.enabled = false;
             parent.transform.position = parentTransformStack;
             j++;
         }
+        System.Array.Resize(ref combine, j);
 		
         // An existing parent mesh is reused; CombineMeshes replaces its contents.
         if (parentMeshFilter.sharedMesh == null)

@@ -288,6 +288,8 @@ public class Movement : MonoBehaviour {
 				
 			case WinState.Start:
 				
+				// Upright first, so a lean left (y 330) does not pass the check below at once.
+				PlayerSprite.transform.rotation = Quaternion.AngleAxis(0,new Vector3(0,0,0));
 				PlayerWinState = WinState.TurniN;
 			
 				break;

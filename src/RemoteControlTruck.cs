@@ -34,13 +34,13 @@ public class RemoteControlTruck : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Each call adds 4 to Speed and 20 to RotationSpeed. The rotation sign can flip after repeated
-	/// calls on the left side (start -90 becomes -70, then -50).
+	/// Each call adds 4 to Speed and 20 to the size of RotationSpeed, keeping its sign, so the turn
+	/// grows faster on either side.
 	/// </summary>
 	public void IncreaseSpeed()
 	{
 		Speed += 4;
-		RotationSpeed += 20;
+		RotationSpeed += RotationSpeed < 0 ? -20 : 20;
 	}
 	
 	/// <summary>

@@ -28,7 +28,7 @@ public class TextureMaker : MonoBehaviour
             							    new Vector2(1, 0),
             							    new Vector2(0, 1),
             							    new Vector2(1, 1) };
-    static Vector3[] DEFAULT_MESH_VERTICES = {  new Vector3(1, 0, 1),
+    Vector3[] DEFAULT_MESH_VERTICES = {  new Vector3(1, 0, 1),
                                     			new Vector3(-1, 0, 1),
                                     			new Vector3(1, 0, -1),
                                     			new Vector3(-1, 0, -1) };
@@ -125,9 +125,9 @@ public class TextureMaker : MonoBehaviour
 
 	            Resources.UnloadUnusedAssets();
 	        }
-	        else if(renderer.sharedMaterial != null)
+	        else if(renderer.sharedMaterial != null && renderer.sharedMaterial.mainTexture != null)
 	        {
-	            // Until a material is set the mesh is never rewritten.
+	            // Until a material with a texture is set the mesh is never rewritten.
 	            AttachTexture();
 	        }
 		}
@@ -138,7 +138,7 @@ public class TextureMaker : MonoBehaviour
 	void AttachTexture()
 	{
 		mMaterial = renderer.sharedMaterial;
-        // Overwrites the static base shared by all TextureMaker instances; the offset below
+        // Takes this mesh's current vertices as this TextureMaker's own base; the offset below
         // measures how far the vertices read in Start lie from it.
         DEFAULT_MESH_VERTICES = GetComponent<MeshFilter>().sharedMesh.vertices;
 		

@@ -24,12 +24,12 @@ public class TutorialArrowScript : MonoBehaviour
 			
 			if (transform.position.x > StartPos.x + 0.25)
 			{
-				MoveSpeed = Speed;
+				MoveSpeed = -Speed;
 			}
 			else
 			if (transform.position.x < StartPos.x - 0.25)
 			{
-				MoveSpeed = -Speed;
+				MoveSpeed = Speed;
 			}
 		}
 		else

@@ -117,7 +117,7 @@ public class MenuTests
 		Assert.Contains("TutorialClips3", game.Run("click NextBtn", "wait 0.1"));
 		Assert.Equal("Instructions2", page.mainTexture.name);
 		Assert.False(game.Active("Pointer"));
-		float start0 = game["LeftRightArrow"].transform.position.x - 0.1f, low = 0, high = 0;
+		float start0 = game["LeftRightArrow"].transform.position.x + 0.1f, low = 0, high = 0;
 		for (int i = 0; i < 40; i++)
 		{
 			float x = game["LeftRightArrow"].transform.position.x - start0;

@@ -20,7 +20,7 @@ namespace UnityEngine
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		static bool building;
 
-		/// <summary>Where the engine prints its [audio], [level] and [url] lines.</summary>
+		/// <summary>Where the engine prints its [audio], [level], [url] and [error] lines.</summary>
 		internal static TextWriter Out = Console.Out;
 
 		/// <summary>A new run: no objects, levels or input, only the keys in PlayerPrefs' file; time back at zero.</summary>

@@ -94,9 +94,14 @@ namespace UnityEngine
 		public Vector2[] uv { get { return (Vector2[])mUv.Clone(); } set { mUv = (Vector2[])value.Clone(); } }
 		public int[] triangles { get { return (int[])mTriangles.Clone(); } set { mTriangles = (int[])value.Clone(); } }
 
-		/// <summary>Replaces the contents with each instance's vertices (through its matrix), uvs and triangles.</summary>
+		/// <summary>
+		/// Replaces the contents with each instance's vertices (through its matrix), uvs and triangles;
+		/// an instance with no mesh is reported as an error and skipped.
+		/// </summary>
 		public void CombineMeshes(CombineInstance[] combine)
 		{
+			for (int i = 0; i < combine.Length; i++)
+				if (combine[i].mesh == null) Engine.Out.WriteLine("[error] Combine mesh instance " + i + " is null");
 			CombineInstance[] used = combine.Where(c => c.mesh != null).ToArray();
 			mVertices = used.SelectMany(c => c.mesh.mVertices.Select(v => c.transform.MultiplyPoint(v))).ToArray();
 			mUv = used.SelectMany(c => c.mesh.mUv).ToArray();

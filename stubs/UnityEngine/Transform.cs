@@ -59,6 +59,16 @@ namespace UnityEngine
 			}
 		}
 
+		public Matrix4x4 worldToLocalMatrix
+		{
+			get
+			{
+				System.Numerics.Matrix4x4 inverse;
+				System.Numerics.Matrix4x4.Invert(localToWorldMatrix.m, out inverse);
+				return new Matrix4x4 { m = inverse };
+			}
+		}
+
 		internal Vector3 TransformPoint(Vector3 p)
 		{
 			Vector3 v = localPosition + localRotation * Vector3.Scale(localScale, p);
