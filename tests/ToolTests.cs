@@ -44,13 +44,12 @@ public class ToolTests
 	/// <summary>Another quad in the scene, twice the size, with a texture and the given maker.</summary>
 	static void SecondQuad<T>() where T : Component
 	{
-		GameObject quad = new GameObject("Quad");
+		GameObject quad = new GameObject("Quad").Drawn();
 		quad.AddComponent<MeshFilter>().sharedMesh = new Mesh
 		{
 			vertices = new[] { new Vector3(2, 0, 2), new Vector3(-2, 0, 2), new Vector3(2, 0, -2), new Vector3(-2, 0, -2) },
 			uv = new[] { new Vector2(0, 0), new Vector2(1, 0), new Vector2(0, 1), new Vector2(1, 1) }
 		};
-		quad.AddComponent<MeshRenderer>().sharedMaterial = new Material(new Texture2D(256, 256));
 		quad.AddComponent<T>();
 	}
 
