@@ -5,16 +5,13 @@ public class FpsCounter : MonoBehaviour {
 	public float updateInterval = 5;
 	
 	private int frames = 0;
-	/// <summary>
-	/// Despite the name, this holds the real time of the last sample and not the time remaining.
-	/// </summary>
-	private float timeleft;
+	private float lastSampleTime;
 	private float fps = 0;
 	
 	// Use this for initialization
 	void Start () {
 		
-		timeleft = Time.realtimeSinceStartup;
+		lastSampleTime = Time.realtimeSinceStartup;
 		
 	}
 	
@@ -28,14 +25,14 @@ public class FpsCounter : MonoBehaviour {
 		
 		// Uses real time, so readings keep going while timeScale is 0. With the default 5 s
 		// interval, 300 frames in 5 s shows "60FPS".
-		if(newTime> timeleft + updateInterval)
+		if(newTime> lastSampleTime + updateInterval)
 		{
-			fps = frames / (newTime - timeleft);
+			fps = frames / (newTime - lastSampleTime);
 			
 			this.GetComponent<TextMesh>().text=(int)fps + "FPS";
 			
 			frames = 0;
-			timeleft=newTime;
+			lastSampleTime=newTime;
 		}
 		
 	}
