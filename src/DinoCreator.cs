@@ -282,11 +282,11 @@ public class DinoCreator : MonoBehaviour {
 		
 		SpawnSide*=-1;
 		
-		Vector3 RaptorPos = this.gameObject.transform.position;
-		RaptorPos.x = SpawnPosX;
-		RaptorPos.y = Dino.transform.position.y;
+		Vector3 DinoPos = this.gameObject.transform.position;
+		DinoPos.x = SpawnPosX;
+		DinoPos.y = Dino.transform.position.y;
 		
-		Dino.transform.position = RaptorPos;
+		Dino.transform.position = DinoPos;
 		
 		DinosSpawned++;
 		

@@ -61,27 +61,27 @@ public class ObjectCreator : MonoBehaviour {
 		{
 		case "Ball":
 			
-			SpawnLog(this.ball);
+			SpawnObstacle(this.ball);
 			
 			break;
 		case "Log":
 			
-			SpawnLog(this.log);
+			SpawnObstacle(this.log);
 			
 			break;
 		case "Truck":
 			
-			SpawnLog(this.truck);
+			SpawnObstacle(this.truck);
 			
 			break;
 		case "Basketball":
 			
-			SpawnLog(this.basketball);
+			SpawnObstacle(this.basketball);
 			
 			break;
 		case "Soccerball":
 			
-			SpawnLog(this.soccerball);
+			SpawnObstacle(this.soccerball);
 			
 			break;
 		case "Sock":
@@ -110,22 +110,22 @@ public class ObjectCreator : MonoBehaviour {
 		switch(random)
 		{
 			case 0:
-				SpawnLog(this.ball);
+				SpawnObstacle(this.ball);
 
 				break;
 			case 1:
-				SpawnLog(this.log);
+				SpawnObstacle(this.log);
 				
 				break;
 			case 2:
-				SpawnLog(this.truck);
+				SpawnObstacle(this.truck);
 				
 				break;	
 			case 3:
-				SpawnLog(this.basketball);
+				SpawnObstacle(this.basketball);
 				break;	
 			case 4:
-				SpawnLog(this.soccerball);
+				SpawnObstacle(this.soccerball);
 				break;
 			
 		}
@@ -142,7 +142,7 @@ public class ObjectCreator : MonoBehaviour {
 		
 	}
 	
-	private void SpawnLog(GameObject obj)
+	private void SpawnObstacle(GameObject obj)
 	{
 		
 		// x ranges from -3 to 3, and each sign is equally likely.
