@@ -107,7 +107,7 @@ public class Movement : MonoBehaviour {
 		}else if(Input.GetKeyUp(KeyCode.UpArrow) ||Input.GetKeyUp(KeyCode.LeftArrow) ||Input.GetKeyUp(KeyCode.RightArrow))
 		{
 			
-			PlayerSprite.transform.rotation = Quaternion.AngleAxis(0,new Vector3(0,0,0));
+			PlayerSprite.transform.rotation = Quaternion.identity;
 			IsDown = false;
 			
 		}
@@ -125,7 +125,7 @@ public class Movement : MonoBehaviour {
 		}else if(Input.GetMouseButtonUp(0))
 		{
 	
-			PlayerSprite.transform.rotation = Quaternion.AngleAxis(0,new Vector3(0,0,0));
+			PlayerSprite.transform.rotation = Quaternion.identity;
 			IsDown = false;
 			
 		}
@@ -172,7 +172,7 @@ public class Movement : MonoBehaviour {
 				JumpState = 1;
 				AudioMan.PlayAudio(AudioName.JumpSfx);
 				PlayerSprite.animation.Play("jump");
-				PlayerSprite.transform.rotation = Quaternion.AngleAxis(0,new Vector3(0,0,0));
+				PlayerSprite.transform.rotation = Quaternion.identity;
 			}
 				
 			if(Input.GetKey(KeyCode.LeftArrow))
@@ -193,7 +193,7 @@ public class Movement : MonoBehaviour {
 			
 			}else{
 				
-				PlayerSprite.transform.rotation = Quaternion.AngleAxis(0,new Vector3(0,0,0));
+				PlayerSprite.transform.rotation = Quaternion.identity;
 				
 			}
 			
@@ -211,7 +211,7 @@ public class Movement : MonoBehaviour {
 				JumpState = 1;
 				AudioMan.PlayAudio(AudioName.JumpSfx);
 				PlayerSprite.animation.Play("jump");
-				 PlayerSprite.transform.rotation = Quaternion.AngleAxis(0,new Vector3(0,0,0));
+				 PlayerSprite.transform.rotation = Quaternion.identity;
 			}
 			else if(CenterX>TouchPosition.x)
 			{
@@ -228,7 +228,7 @@ public class Movement : MonoBehaviour {
 				
 			}else{
 		
-				PlayerSprite.transform.rotation = Quaternion.AngleAxis(0,new Vector3(0,0,0));
+				PlayerSprite.transform.rotation = Quaternion.identity;
 			
 			}
 			
@@ -289,7 +289,7 @@ public class Movement : MonoBehaviour {
 			case WinState.Start:
 				
 				// Upright first, so a lean left (y 330) does not pass the check below at once.
-				PlayerSprite.transform.rotation = Quaternion.AngleAxis(0,new Vector3(0,0,0));
+				PlayerSprite.transform.rotation = Quaternion.identity;
 				PlayerWinState = WinState.TurniN;
 			
 				break;
