@@ -58,10 +58,10 @@ public class MeshMaker: MonoBehaviour
 			if (mMaterial != null)
 	        {
 	            // Convert the pixel value to the texture value
-	            SourceTexturePosition = new Vector2(PixelTexturePosition.x / (float)mMaterial.mainTexture.width,
-	                                                PixelTexturePosition.y / (float)mMaterial.mainTexture.height);
-	            SourceTextureSize = new Vector2(PixelTextureSize.x / (float)mMaterial.mainTexture.width,
-	                                            PixelTextureSize.y / (float)mMaterial.mainTexture.height);
+	            SourceTexturePosition = new Vector2(PixelTexturePosition.x / mMaterial.mainTexture.width,
+	                                                PixelTexturePosition.y / mMaterial.mainTexture.height);
+	            SourceTextureSize = new Vector2(PixelTextureSize.x / mMaterial.mainTexture.width,
+	                                            PixelTextureSize.y / mMaterial.mainTexture.height);
 				
 				// Flipping swaps the left and right UVs of each row (indices 0/1 and 2/3),
 				// mirroring the image across the quad.

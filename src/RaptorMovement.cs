@@ -42,11 +42,11 @@ public class RaptorMovement : MonoBehaviour
 		// is negative because the local x axis is flipped by the model's rotation.
 		if (transform.position.x < player.transform.position.x - .2f  )
 		{
-			transform.Translate((-1 ) * Time.deltaTime, 0, 0);
+			transform.Translate(-Time.deltaTime, 0, 0);
 		}
 		else if ( transform.position.x > player.transform.position.x + .2f  )
 		{
-			transform.Translate((1 ) * Time.deltaTime, 0, 0);
+			transform.Translate(Time.deltaTime, 0, 0);
 		}
 	}
 	

@@ -95,10 +95,10 @@ public class TextureMaker : MonoBehaviour
 			if (mMaterial != null)
 	        {
 	            // Convert the pixel value to the texture value
-	            SourceTexturePosition = new Vector2(PixelTexturePosition.x / (float)mMaterial.mainTexture.width,
-	                                                PixelTexturePosition.y / (float)mMaterial.mainTexture.height);
-	            SourceTextureSize = new Vector2(PixelTextureSize.x / (float)mMaterial.mainTexture.width,
-	                                            PixelTextureSize.y / (float)mMaterial.mainTexture.height);
+	            SourceTexturePosition = new Vector2(PixelTexturePosition.x / mMaterial.mainTexture.width,
+	                                                PixelTexturePosition.y / mMaterial.mainTexture.height);
+	            SourceTextureSize = new Vector2(PixelTextureSize.x / mMaterial.mainTexture.width,
+	                                            PixelTextureSize.y / mMaterial.mainTexture.height);
 	            
 	            // Process the UV mapping
 	            mNewUVS[0] = new Vector2(SourceTexturePosition.x,

@@ -42,7 +42,7 @@ public class XMLNode : Hashtable
 			
 			if ( o is ArrayList ) //if this is a node array (list of XMLNodes)...
 			{
-				currentList = (XMLNodeList)(o as ArrayList);
+				currentList = (XMLNodeList)o;
 				inNodeArray = true; //Next iteration we will inspect the list
 			}
 				
