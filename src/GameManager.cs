@@ -42,9 +42,7 @@ public class GameManager : MonoBehaviour {
 	private void GenerateSteps()
 	{
 		
-		List<Dictionary<object,object>> tempSteps = MenuVariables.Steps;
-		
-		foreach(Dictionary<object,object> obj in tempSteps)
+		foreach(Dictionary<object,object> obj in MenuVariables.Steps)
 		{
 			
 			// Every step entry needs the "@type", "@delay" and "@params" keys; a missing key
@@ -58,9 +56,7 @@ public class GameManager : MonoBehaviour {
 	private void CreateStep(string type, string delay, string param)
 	{
 		
-		Step temp;
-		
-		temp = new Step();
+		Step temp = new Step();
 		
 		temp.StepType = type;
 		// The steps write a decimal delay such as "1.5" with a point, whatever the device's locale.

@@ -195,22 +195,12 @@ public class HudManager : MonoBehaviour {
 	string FormatString(string disString)
 	{
 		
-		char[] temp = disString.ToCharArray();
-		
-		char[] space = {' '};
-		
 		string fin = string.Empty;
-		
-		string space1= new string(space);
 		
 		for(int x = 0; x < disString.Length; x++)
 		{
 			
-			char[] single = {temp[x]};
-			
-			string sin = new string(single);
-			
-			fin += sin + space1;
+			fin += disString[x] + " ";
 			
 		}
 		

@@ -155,16 +155,14 @@ public class MeshMaker: MonoBehaviour
     public static void CombineMeshProcess(GameObject parent)
     {
         // Get the major properties that necessarily component
-        MeshFilter parentMeshFilter = null;
         // Missing filter and renderer are added so the merged mesh has a place to live and draw.
-        parentMeshFilter = parent.GetComponent<MeshFilter>();
+        MeshFilter parentMeshFilter = parent.GetComponent<MeshFilter>();
         if (parentMeshFilter == null)
         {
             parentMeshFilter = parent.AddComponent<MeshFilter>();
         }
 
-        MeshRenderer parentMeshRenderer = null;
-        parentMeshRenderer = parent.GetComponent<MeshRenderer>();
+        MeshRenderer parentMeshRenderer = parent.GetComponent<MeshRenderer>();
         if (parentMeshRenderer == null)
         {
             parentMeshRenderer = parent.AddComponent<MeshRenderer>();

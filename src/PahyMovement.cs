@@ -28,11 +28,9 @@ public class PahyMovement : MonoBehaviour {
 			case MoveState.Walk:
 				
 				this.transform.Translate(0,0,-MoveSpeed);
-			
-				Vector3 pos = this.transform.position;
 				
 				// Walks to z 0, then bursts once and charges at double speed.
-				if(pos.z<=0){
+				if(this.transform.position.z<=0){
 				
 					CurrentState = MoveState.Wait;
 					
@@ -60,10 +58,8 @@ public class PahyMovement : MonoBehaviour {
 			
 		}
 		
-		Vector3 pos1 = this.transform.position;
-			
 		// Resets the state and the effects before hiding, so reuse starts from a walk.
-		if(pos1.z<-50)
+		if(this.transform.position.z<-50)
 		{
 			
 			CurrentState = MoveState.Walk;

@@ -9,8 +9,7 @@ public class XMLNodeList : ArrayList
 	//Contract: only called when we *know* node list only contains nodes (not values)
 	public XMLNode Pop() 
 	{ 
-		XMLNode current = null;
-		current = (XMLNode)this[Count-1];
+		XMLNode current = (XMLNode)this[Count-1];
 		// Takes off the last entry itself, even if the same node appears earlier in the list.
 		RemoveAt(Count-1);
 		return current;
