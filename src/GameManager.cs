@@ -56,14 +56,14 @@ public class GameManager : MonoBehaviour {
 	private void CreateStep(string type, string delay, string param)
 	{
 		
-		Step temp = new Step();
+		Step step = new Step();
 		
-		temp.StepType = type;
+		step.StepType = type;
 		// The steps write a decimal delay such as "1.5" with a point, whatever the device's locale.
-		temp.Delay = float.Parse(delay, System.Globalization.CultureInfo.InvariantCulture);
-		temp.Params = param;
+		step.Delay = float.Parse(delay, System.Globalization.CultureInfo.InvariantCulture);
+		step.Params = param;
 		
-		this.Steps.Add(temp);
+		this.Steps.Add(step);
 		
 	}
 	
@@ -88,9 +88,9 @@ public class GameManager : MonoBehaviour {
 			
 				this.Enviroment.HandleUpdate();
 				
-				foreach(TreeSpawner temp in this.TreeGenst){
+				foreach(TreeSpawner treeSpawner in this.TreeGenst){
 					
-					temp.HandleUpdate();
+					treeSpawner.HandleUpdate();
 					
 				}
 				
